@@ -1,4 +1,8 @@
 // Stand-in for the Unity engine's audio: settings are kept, nothing is heard (there is no sound card).
+using System;
+using System.IO;
+using System.Text;
+
 namespace UnityEngine
 {
     public class AudioClip : Object
@@ -29,10 +33,17 @@ namespace UnityEngine
         public float maxDistance;
         public float reverbZoneMix;
 
-        public bool isPlaying => false;
+        float playsUntil;
 
+        public bool isPlaying => Time.time < playsUntil;
+
+        // Stands in for the sound card: the clip plays from the clock's time for its length over the pitch.
         public void Play()
         {
+            if (clip == null)
+                return;
+            playsUntil = Time.time + clip.length / pitch;
+            Debug.Log($"{gameObject.name} plays {clip.name} at pitch {pitch}, volume {volume:0.##}");
         }
     }
 
@@ -62,9 +73,18 @@ namespace UnityEngine
 
     public static class Resources
     {
+        // Loads Resources/<path>.wav from beside the running program; null where there is none.
         public static Object Load(string path)
         {
-            return null;
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".wav");
+            if (!File.Exists(file))
+                return null;
+            byte[] wav = File.ReadAllBytes(file);
+            int chunk = 12;
+            while (Encoding.ASCII.GetString(wav, chunk, 4) != "data")
+                chunk += 8 + BitConverter.ToInt32(wav, chunk + 4);
+            int bytesPerSecond = BitConverter.ToInt32(wav, 28);
+            return new AudioClip { name = Path.GetFileNameWithoutExtension(file), length = (float)BitConverter.ToInt32(wav, chunk + 4) / bytesPerSecond };
         }
     }
 }
