@@ -38,6 +38,6 @@ public class spaceship : MonoBehaviour
         }
         moveDirection = transform.TransformDirection(moveDirection);
         moveDirection *= speed;
-        transform.position += moveDirection * speed * Time.deltaTime;
+        transform.position += moveDirection * Time.deltaTime;
     }
 }

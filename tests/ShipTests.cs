@@ -33,19 +33,19 @@ public class ShipTests
     public void SpaceshipFliesForwardFasterSlowerAndUp()
     {
         var ship = TurnedShip<spaceship>();
-        Moves(ship, 0f, 0f, -0.5f);
+        Moves(ship, 0f, 0f, -0.1f);
         Input.SetKey(KeyCode.LeftAlt, true);
-        Moves(ship, 0f, 0f, -12.5f);
-        Moves(ship, 0f, 0f, -12.5f);
+        Moves(ship, 0f, 0f, -0.5f);
+        Moves(ship, 0f, 0f, -0.5f);
         Input.SetKey(KeyCode.LeftAlt, false);
-        Moves(ship, 0f, 0f, -0.5f);
+        Moves(ship, 0f, 0f, -0.1f);
         Input.SetKey(KeyCode.RightAlt, true);
-        Moves(ship, 0f, 0f, -0.005f);
+        Moves(ship, 0f, 0f, -0.01f);
         Input.SetKey(KeyCode.RightAlt, false);
-        Moves(ship, 0f, 0f, -0.5f);
+        Moves(ship, 0f, 0f, -0.1f);
         Input.SetKey(KeyCode.LeftShift, true);
-        Moves(ship, 0f, 0.5f, 0f);
-        Moves(ship, 0f, 0f, -0.5f);
+        Moves(ship, 0f, 0.1f, 0f);
+        Moves(ship, 0f, 0f, -0.1f);
         Input.SetKey(KeyCode.LeftShift, false);
         Input.SetAxis("Forward", 0f);
     }
