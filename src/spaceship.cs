@@ -34,7 +34,7 @@ public class spaceship : MonoBehaviour
         moveDirection = new Vector3(Input.GetAxis("Forward"), Input.GetAxis("Horizontal"), Input.GetAxis("Vertical"));
         if (Input.GetKeyDown(KeyCode.LeftShift))
         {
-            moveDirection = new Vector3(0f, 1f, 0f);
+            moveDirection = Vector3.up;
         }
         moveDirection = transform.TransformDirection(moveDirection);
         moveDirection *= speed;
