@@ -9,7 +9,7 @@ public class rotator : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        //object spins in a random direction at a random right between .005f and .01f, taken from their start value
+        //object spins in a random direction at a random rate between .005f and .01f, taken from their start value
         ranX = Random.Range(0.005f, 0.01f);
         ranY = Random.Range(0.005f, 0.01f);
         ranZ = Random.Range(0.005f, 0.01f);
